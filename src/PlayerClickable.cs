@@ -61,8 +61,8 @@ public class PlayerClickable : MonoBehaviour
         //give a button false if have no energy
         if (NOenergy == true)
         {
-            // Each block below overwrites Buttonfalse, so the final value comes from the NoFood
-            // check, or from NoHeart when health is gone.
+            // The blocks below only switch Buttonfalse off, so no energy, no food or no health
+            // each leaves the tap with its own face alone.
             Buttonfalse = false;
         }
         else
@@ -74,10 +74,6 @@ public class PlayerClickable : MonoBehaviour
         if (NoFood == true)
         {
             Buttonfalse = false;
-        }
-        else
-        {
-            Buttonfalse = true;
         }
 
         //give a button false if have no health

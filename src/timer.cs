@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Run timer. The lowest elapsed time is kept in PlayerPrefs under "Highscore".
+/// Run timer. The longest elapsed time is kept in PlayerPrefs under "Highscore".
 /// </summary>
 public class timer : MonoBehaviour
 {
@@ -43,8 +43,8 @@ public class timer : MonoBehaviour
 
             countTxt.text = minutes + ":" + seconds;
 
-            // Written each frame the run is below the stored best. The label shows the same text.
-            if (tTimer < PlayerPrefs.GetFloat ("Highscore", 0)) {
+            // Written each frame the run is longer than the stored best. The label shows the same text.
+            if (tTimer > PlayerPrefs.GetFloat ("Highscore", 0)) {
                 PlayerPrefs.SetFloat ("Highscore", tTimer);
                 lasCountTxt.text = minutes + ":" + seconds;
             }
