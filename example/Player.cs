@@ -26,7 +26,7 @@ public class Player
         {
             Command(w, line);
         }
-        catch (Exception e) when (e is IndexOutOfRangeException or FormatException or ArgumentException)
+        catch (Exception e) when (e is IndexOutOfRangeException or FormatException or ArgumentException or InvalidCastException or OverflowException)
         {
             Console.WriteLine($"cannot read '{line}': {e.Message}");
         }

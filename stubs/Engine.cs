@@ -40,7 +40,8 @@ namespace UnityEngine
             Load(firstScene);
         }
 
-        // Takes the objects made since the call before out of the scene: a prefab the host keeps.
+        // Takes an object and its children out of the scene: a prefab the host keeps, which Find and tag
+        // look-ups miss, which gets no messages and which Instantiate copies into the scene.
         public static void Template(GameObject prefab)
         {
             foreach (var g in Tree(prefab)) scene.Remove(g);
