@@ -126,14 +126,14 @@ public class Player
         var g = Find(target[..dot]);
         if (g == null) return;
         int count = argument == null ? 0 : 1;
-        var script = g.GetComponents<MonoBehaviour>()
-            .FirstOrDefault(s => Engine.Method(s.GetType(), target[(dot + 1)..], count) is { IsPublic: true });
+        var (script, method) = g.GetComponents<MonoBehaviour>()
+            .Select(s => (s, m: Engine.Method(s.GetType(), target[(dot + 1)..], count)))
+            .FirstOrDefault(x => x.m is { IsPublic: true });
         if (script == null)
         {
             Console.WriteLine($"no script on {g.name} has a public method {target[(dot + 1)..]}");
             return;
         }
-        var method = Engine.Method(script.GetType(), target[(dot + 1)..], count);
         var arguments = count == 0 ? null : new[] { Convert.ChangeType(argument, method.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
         Engine.Frame(() => Engine.Call(script, method.Name, arguments));
     }

@@ -188,7 +188,7 @@ namespace UnityEngine
             loading = true;
             Builder(name);
             loading = false;
-            foreach (var g in scene.ToArray()) WakeUp(g);
+            foreach (var g in scene.Where(g => g.transform.parent == null).ToArray()) WakeUp(g);
         }
 
         static void Teardown()
@@ -230,7 +230,8 @@ namespace UnityEngine
                 ((Component)obj).gameObject.components.Remove((Component)obj);
                 return;
             }
-            foreach (var g in Tree(root))
+            var tree = Tree(root);
+            foreach (var g in tree)
             {
                 foreach (var b in g.components.OfType<MonoBehaviour>().Where(b => b.awoken))
                 {
@@ -238,7 +239,7 @@ namespace UnityEngine
                     Call(b, "OnDestroy");
                 }
             }
-            foreach (var g in Tree(root))
+            foreach (var g in tree)
             {
                 g.destroyed = true;
                 g.components.ForEach(c => c.destroyed = true);
