@@ -26,15 +26,16 @@ public class BgkOnMouseDown : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Runs every frame once misses hit zero, so the panel, ad call and balloon sweep repeat
-        // each frame until the scene reloads.
+        // Runs every frame once misses hit zero, so the panel and balloon sweep repeat each frame
+        // until the scene reloads; the ad is asked for once, while the collider is still on.
         if (currMiss <= 0)
         {
             currMiss = 0;
+            if (box.enabled)
+                ma.showAds();
             // Disabling the collider stops further clicks from pushing currMiss below zero again.
             box.enabled = false;
             panelFinish.SetActive(true);
-            ma.showAds();
             GameObject[] balloons = GameObject.FindGameObjectsWithTag("balloon");
             foreach (GameObject x in balloons)
             {

@@ -84,12 +84,14 @@ public class DancerManager : MonoBehaviour
             exctiing.SetActive(true);
             StartCoroutine(backTxt());
         }
-        // Ten misses end the game; it keeps running each step because countMiss is not reset.
+        // Ten misses end the game; it keeps running each step because countMiss is not reset, and
+        // the ad is asked for once, before the panel is up.
         if (countMiss >= 10)
         {
+            if (!panelGameOver.activeSelf)
+                ma.showAds();
             panelGameOver.SetActive(true);
             timer.finish = true;
-            ma.showAds();
             GameObject[] balloons = GameObject.FindGameObjectsWithTag("arrow");
             foreach (GameObject x in balloons)
             {

@@ -105,9 +105,10 @@ public class Dirtyhandler : MonoBehaviour
 
         if (canGetGift == "y")
         {
-            // The flag is cleared and saved before the 0.5 s animation, so a second tap can't
-            // claim twice.
+            // The flag is cleared and saved and the hour restarted before the 0.5 s animation, so
+            // neither a second tap nor the countdown's last second can make it claimable again.
             canGetGift = string.Empty;
+            restGiftTimer = DirtyTime.totalTimeToWait;
             PlayerPrefs.SetString("canGetGift", string.Empty);
             StartCoroutine(GiveScoret());
         }

@@ -28,9 +28,10 @@ public class MoveFood : MonoBehaviour
         if(col.gameObject.tag == "Basket")
         {
             aud.PlayOneShot(clip, 1f);
-            // The 0.2 second delay keeps the object in place, so another trigger overlap in that
-            // time counts again.
+            // The 0.2 second delay keeps the object in place, so its collider goes off at once and
+            // another trigger overlap in that time does not count again.
             basketManager.currCatch++;
+            GetComponent<Collider2D>().enabled = false;
             Destroy(gameObject, 0.2f);
         }
     }

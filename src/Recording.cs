@@ -47,9 +47,9 @@ public class Recording : MonoBehaviour
         // Records one clip of 5 seconds at 44100 Hz from the default device, without looping.
         aud.clip = Microphone.Start(null, false, 5, 44100);
 
-        // This loop polls on the main thread and starts a new playVoice coroutine on every pass,
-        // so recording may start several playbacks.
-        while (Microphone.GetPosition(null) <= 0)
+        // One playVoice coroutine starts while the device has not yet advanced, as just after
+        // Start, and also when there is no microphone.
+        if (Microphone.GetPosition(null) <= 0)
         {
             StartCoroutine(playVoice());
         }

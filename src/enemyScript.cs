@@ -22,7 +22,7 @@ public class enemyScript : MonoBehaviour
 
     void Update()
     {
-        rb.velocity = new Vector2(0, -speed);
+        rb.velocity = new Vector2(rb.velocity.x, -speed);
         Destroy(gameObject, 5f);
     }
     void OnTriggerEnter2D(Collider2D col)

@@ -20,11 +20,10 @@ public class timer : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        minutes = ((int)tTimer / 60).ToString();
-        seconds = (tTimer % 60).ToString("f2");
-        // tTimer is 0 here, so the format string is "0" + ":" + "0" + "0.00", which gives
-        // "0:00.00".
-        lasCountTxt.text = PlayerPrefs.GetFloat("Highscore", 0).ToString(minutes + ":" + 0 + seconds);
+        minutes = ((int)PlayerPrefs.GetFloat("Highscore", 0) / 60).ToString();
+        seconds = (PlayerPrefs.GetFloat("Highscore", 0) % 60).ToString("f2");
+        // The stored best shows as Update shows a run. For example, 125.5 s shows as "2:5.50".
+        lasCountTxt.text = minutes + ":" + seconds;
 
     }
 

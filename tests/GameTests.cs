@@ -35,9 +35,8 @@ public class GameTests : Play
         Assert.Equal(("balloon popping", 1), (Get<Animator>("Balloon(Clone)").state, Count("leaf(Clone)")));
         Run("click Background\nclick Background");
         Assert.False(Active("PanelFinish"));
-        Run("click Background\nframes 1");
-        Assert.Equal((true, 0), (Active("PanelFinish"), Count("Balloon(Clone)")));
-        Assert.True(Advertisement.shown > 0);
+        Run("click Background\nframes 3");
+        Assert.Equal((true, 0, 1), (Active("PanelFinish"), Count("Balloon(Clone)"), Advertisement.shown));
     }
 
     [Fact]
@@ -85,7 +84,7 @@ public class GameTests : Play
         Assert.True(Get<AudioSource>("Spawner").isPlaying);
         for (int i = 0; i < 10; i++) Run("hit ArrowUp(Clone) OverCollider\nwait 1");
         Assert.Equal(("miss/10", true, false, 0), (Text("MissesText"), Active("PanelGameOver"), Get<AudioSource>("Spawner").isPlaying, Count("ArrowUp(Clone)")));
-        Assert.True(Advertisement.shown > 0);
+        Assert.Equal(1, Advertisement.shown);
     }
 
     [Fact]
@@ -111,6 +110,8 @@ public class GameTests : Play
         PlayerPrefs.SetFloat("Highscore", 100);
         Run("wait 1");
         Assert.Equal(100, PlayerPrefs.GetFloat("Highscore"));
+        Run("press Dancer.refresh\nframes 1");
+        Assert.Equal("1:40.00", Text("BestTxt"));
     }
 
     [Fact]

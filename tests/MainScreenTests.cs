@@ -110,6 +110,11 @@ public class MainScreenTests : Play
         Restart(away: 100);
         Open();
         Assert.InRange(TimeSpan.Parse(Text("GiftTime")).TotalSeconds, 3494, 3497);
+        // Claimed in the countdown's last second, the gift is not claimable again.
+        Dirtyhandler.restGiftTimer = 1.5f;
+        Run("wait 0.6\npress DirtyHandler.GET_GIFT_FREE\nwait 1\npress DirtyHandler.GET_GIFT_FREE\nwait 1");
+        Assert.Equal(1, Count("leaf(Clone)"));
+        Assert.StartsWith("00:59:5", Text("GiftTime"));
     }
 
     [Fact]
@@ -195,6 +200,8 @@ public class MainScreenTests : Play
         Assert.Equal((1, "Microphone", true, false), (Face, Sound("Recorder"), Active("playImage"), Active("recordImage")));
         Run("wait 3\npress Recorder.StartRecording");
         Assert.Equal((0, false, 53), (Face, Active("playImage"), Hunger));
+        // One recording plays back once.
+        Assert.Single(output.ToString().Split('\n'), l => l.Trim() == "stoprecord success!");
     }
 
     [Fact]
