@@ -20,8 +20,9 @@ public class timer : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        minutes = ((int)PlayerPrefs.GetFloat("Highscore", 0) / 60).ToString();
-        seconds = (PlayerPrefs.GetFloat("Highscore", 0) % 60).ToString("f2");
+        float best = PlayerPrefs.GetFloat("Highscore", 0);
+        minutes = ((int)best / 60).ToString();
+        seconds = (best % 60).ToString("f2");
         // The stored best shows as Update shows a run. For example, 125.5 s shows as "2:5.50".
         lasCountTxt.text = minutes + ":" + seconds;
 
