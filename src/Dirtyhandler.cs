@@ -125,7 +125,7 @@ public class Dirtyhandler : MonoBehaviour
         PlayerPrefs.SetFloat("restGiftTimer", restGiftTimer);
 
         DirtyTime.startTimer = "y";
-        GameObject lef = Instantiate(leaf) as GameObject;
+        GameObject lef = Instantiate(leaf);
         lef.transform.position = lefPos.transform.position;
     }
 

@@ -19,7 +19,7 @@ public class LeafComplete : MonoBehaviour {
     {
         if(col.gameObject.tag == "Player")
         {
-            GameObject lef = Instantiate(leaf) as GameObject;
+            GameObject lef = Instantiate(leaf);
             lef.transform.position = leafPos.transform.position;
         }
     }

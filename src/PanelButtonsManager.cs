@@ -62,7 +62,7 @@ public class PanelButtonsManager : MonoBehaviour
             timer = timer - Time.deltaTime;
             if (timer <= 0)
             {
-                GameObject z = Instantiate(zzz) as GameObject;
+                GameObject z = Instantiate(zzz);
                 z.transform.position = zPosition.transform.position;
                 timer = timeToShow;
             }

@@ -138,7 +138,7 @@ public class PlayerClickable : MonoBehaviour
                         StartCoroutine(BackToIdle());
                         aud.PlayOneShot(laugh, 1f);
 
-                        GameObject bbmsg = Instantiate(leafs) as GameObject;
+                        GameObject bbmsg = Instantiate(leafs);
                         bbmsg.transform.position = leafPos.transform.position;
                     }
 
@@ -161,7 +161,7 @@ public class PlayerClickable : MonoBehaviour
                     if (RandomAnim[i] == 5)
                     {
                         anim.SetInteger("radish", 4);
-                        GameObject spits = Instantiate(spit) as GameObject;
+                        GameObject spits = Instantiate(spit);
                         spits.transform.position = spitPos.transform.position;
                         StartCoroutine(BackToIdle());
                         hm.DcreaseHunger(1);

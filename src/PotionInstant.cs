@@ -82,7 +82,7 @@ public class PotionInstant : MonoBehaviour
             //then hide the Medicine panel
             panelMedicine.SetActive(false);
             //then init new object of red potion
-            GameObject sPotion = Instantiate(redpotion) as GameObject;
+            GameObject sPotion = Instantiate(redpotion);
             // The spawned potion appears at Pos; after that, redMedicine drags it and removes it.
             sPotion.transform.position = Pos.transform.position;
 
@@ -98,7 +98,7 @@ public class PotionInstant : MonoBehaviour
             //then hide the Medicine panel
             panelMedicine.SetActive(false);
             //then init new object of yellow potion
-            GameObject sPotion = Instantiate(yellowpotion) as GameObject;
+            GameObject sPotion = Instantiate(yellowpotion);
             sPotion.transform.position = Pos.transform.position;
             //then decrease yellowPotion points
             mh.yellowDcrease();
@@ -113,7 +113,7 @@ public class PotionInstant : MonoBehaviour
             //then hide the Medicine panel
             panelMedicine.SetActive(false);
             //then init new object of pitch potion
-            GameObject sPotion = Instantiate(pitchpotion) as GameObject;
+            GameObject sPotion = Instantiate(pitchpotion);
             sPotion.transform.position = Pos.transform.position;
             //then dcrease pitchPotion points
             mh.pitchDcrease();

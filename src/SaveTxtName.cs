@@ -22,7 +22,7 @@ public class SaveTxtName : MonoBehaviour
     // FixedUpdate is called at a fixed time step
     void FixedUpdate()
     {
-        nameSave = PlayerName.text.ToString();
+        nameSave = PlayerName.text;
         // Saves on every fixed step, so edits are kept without a save button, at the cost of
         // writing constantly.
         PlayerPrefs.SetString("name", nameSave);
