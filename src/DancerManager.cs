@@ -92,8 +92,8 @@ public class DancerManager : MonoBehaviour
                 ma.showAds();
             panelGameOver.SetActive(true);
             timer.finish = true;
-            GameObject[] balloons = GameObject.FindGameObjectsWithTag("arrow");
-            foreach (GameObject x in balloons)
+            GameObject[] arrows = GameObject.FindGameObjectsWithTag("arrow");
+            foreach (GameObject x in arrows)
             {
                 Destroy(x);
             }

@@ -58,8 +58,8 @@ public class GM : MonoBehaviour
         // The brick count reaching zero shows the leaf effect and reloads the scene after half a
         // second.
         if(bricks < 1)
-        {   GameObject eggBall = Instantiate(leaf);
-            eggBall.transform.position = transform.position;
+        {   GameObject newleaf = Instantiate(leaf);
+            newleaf.transform.position = transform.position;
             StartCoroutine(Reset());
         }
     }

@@ -138,8 +138,8 @@ public class PlayerClickable : MonoBehaviour
                         StartCoroutine(BackToIdle());
                         aud.PlayOneShot(laugh, 1f);
 
-                        GameObject bbmsg = Instantiate(leafs);
-                        bbmsg.transform.position = leafPos.transform.position;
+                        GameObject newleaf = Instantiate(leafs);
+                        newleaf.transform.position = leafPos.transform.position;
                     }
 
                     if (RandomAnim[i] == 3)

@@ -35,8 +35,8 @@ public class WinningScript : MonoBehaviour
     {
         if(winCount == 10)
         {
-           GameObject on= Instantiate(leaf);
-           on.transform.position= this.transform.position;
+           GameObject newleaf= Instantiate(leaf);
+           newleaf.transform.position= this.transform.position;
         }
     }
 

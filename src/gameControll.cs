@@ -30,8 +30,8 @@ public class gameControll : MonoBehaviour
     public void DecreaseNumberOfBalls()
     {
         shots();
-        GameObject eggBall = Instantiate(ball);
-        eggBall.transform.position = posBall.transform.position;
+        GameObject newBall = Instantiate(ball);
+        newBall.transform.position = posBall.transform.position;
     }
     public void MainMenu()
     {

@@ -50,20 +50,20 @@ public class playerSpace : MonoBehaviour
                 if (bulletLvl[i] ==0 )
                 {
                     
-                    GameObject GO = Instantiate(bullet);
-                    GO.transform.position = bullPos1.transform.position;
+                    GameObject shot1 = Instantiate(bullet);
+                    shot1.transform.position = bullPos1.transform.position;
                    
 
                 }
                 if (bulletLvl[i]  == 1)
                 {
-                    GameObject GO = Instantiate(bullet); GameObject GAO = Instantiate(bullet);
-                    GO.transform.position = bullPos2.transform.position; GAO.transform.position = bullPos2by2.transform.position;
+                    GameObject shot1 = Instantiate(bullet); GameObject shot2 = Instantiate(bullet);
+                    shot1.transform.position = bullPos2.transform.position; shot2.transform.position = bullPos2by2.transform.position;
                 }
                 if (bulletLvl[i] == 2)
                 {
-                    GameObject GO = Instantiate(bullet); GameObject GAO = Instantiate(bullet); GameObject AOG = Instantiate(bullet);
-                    GAO.transform.position = bullPos3.transform.position; GO.transform.position = BullPos3b3.transform.position;  AOG.transform.position = BullPos3by3.transform.position;
+                    GameObject shot1 = Instantiate(bullet); GameObject shot2 = Instantiate(bullet); GameObject shot3 = Instantiate(bullet);
+                    shot2.transform.position = bullPos3.transform.position; shot1.transform.position = BullPos3b3.transform.position;  shot3.transform.position = BullPos3by3.transform.position;
                 }
 
             }

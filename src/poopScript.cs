@@ -25,8 +25,8 @@ public class poopScript : MonoBehaviour
     /// </summary>
     void OnMouseDown()
     {
-       GameObject on= Instantiate(leaf);
-       on.transform.position= this.transform.position;
+       GameObject newleaf= Instantiate(leaf);
+       newleaf.transform.position= this.transform.position;
 
         poop.SetActive(false);
 
