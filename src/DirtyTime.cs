@@ -110,7 +110,7 @@ totalTimeToWait = 3600f;
         int mins = Mathf.FloorToInt((Dirtyhandler.restGiftTimer - (hours * 3600)) / 60);
         int sec = Mathf.FloorToInt(Dirtyhandler.restGiftTimer - (hours * 3600) - (mins * 60));
 
-        giftTimeText.text = string.Empty + string.Format("{0:00}:{1:00}:{2:00}", hours, mins, sec);
+        giftTimeText.text = string.Format("{0:00}:{1:00}:{2:00}", hours, mins, sec);
 
         // Claimable once one second or less remains, and saved at once.
         if (Dirtyhandler.restGiftTimer <= 1)

@@ -57,7 +57,7 @@ public class hammerInst : MonoBehaviour
 
             Btnhamer1.SetActive(false);
         }
-        hamer1Txt.text = string.Empty + ShopScript.instance.hamer1No.ToString();
+        hamer1Txt.text = string.Empty + ShopScript.instance.hamer1No;
 
 
         if (ShopScript.instance.hamer2No > 0)
@@ -68,7 +68,7 @@ public class hammerInst : MonoBehaviour
         {
             Btnhamer2.SetActive(false);
         }
-        hamer2Txt.text = string.Empty + ShopScript.instance.hamer2No.ToString();
+        hamer2Txt.text = string.Empty + ShopScript.instance.hamer2No;
 
 
         if (ShopScript.instance.hamer3No > 0)
@@ -79,7 +79,7 @@ public class hammerInst : MonoBehaviour
         {
             Btnhamer3.SetActive(false);
         }
-        hamer3Txt.text = string.Empty + ShopScript.instance.hamer3No.ToString();
+        hamer3Txt.text = string.Empty + ShopScript.instance.hamer3No;
 
 
 
